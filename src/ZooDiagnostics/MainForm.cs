@@ -84,6 +84,8 @@ namespace ZooDiagnostics
     public MainForm()
     {
       InitializeComponent();
+      // Mono lays out an empty ToolStripTextBox from its hosted TextBox, which shrinks to 0 px.
+      hostStripTextBox.TextBox.MinimumSize = new Size(201, 0);
 
       // Toolbar buttons share the menu items' status text, leave and click handlers, so both paths
       // behave alike.
@@ -282,11 +284,11 @@ namespace ZooDiagnostics
       string path;
 
       if (testType == TestType.PingTest)
-        path = "C:\\WINDOWS\\system32\\ping.exe";
+        path = Path.Combine(Environment.SystemDirectory, "ping.exe");
       else if (testType == TestType.NslookupTest)
-        path = "C:\\WINDOWS\\system32\\nslookup.exe";
+        path = Path.Combine(Environment.SystemDirectory, "nslookup.exe");
       else if (testType == TestType.TracertTest)
-        path = "C:\\WINDOWS\\system32\\tracert.exe";
+        path = Path.Combine(Environment.SystemDirectory, "tracert.exe");
 
       else return;
 
