@@ -590,10 +590,12 @@ namespace ZooDiagnostics
       EnableToolStripButtons();
     }
 
+    /// <summary>
+    /// MainForm_FormClosing asks whether to save a changed name, so it is asked only once.
+    /// </summary>
     private void exitItem_Click(object sender, EventArgs e)
     {
-      if (SaveZooServerNameOnExit() != DialogResult.Cancel)
-        Close();
+      Close();
     }
     #endregion // File Menu Event Handlers
 
@@ -602,7 +604,9 @@ namespace ZooDiagnostics
     {
       if (!string.IsNullOrEmpty(OutputTextBox.Text))
       {
-        OutputTextBox.SelectAll();
+        // Select(0, TextLength) rather than SelectAll: under Mono SelectAll selects nothing while
+        // the caret stands at the end of the text, where every test leaves it.
+        OutputTextBox.Select(0, OutputTextBox.TextLength);
         OutputTextBox.Cut();
         OutputTextBox.Select(0, 0);
       }
@@ -613,7 +617,7 @@ namespace ZooDiagnostics
       if (!string.IsNullOrEmpty(OutputTextBox.Text))
       {
         // The whole output is selected for the clipboard, and the selection is cleared afterwards.
-        OutputTextBox.SelectAll();
+        OutputTextBox.Select(0, OutputTextBox.TextLength);
         OutputTextBox.Copy();
         OutputTextBox.Select(0, 0);
       }

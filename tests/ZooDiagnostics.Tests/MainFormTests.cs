@@ -43,6 +43,40 @@ namespace ZooDiagnostics.Tests
     }
 
     [Fact]
+    public void EditMenu_CopiesCutsAndDeletesTheOutput_AndIsDisabledWhileItIsEmpty()
+    {
+      MainForm form = ShowMainForm();
+      try
+      {
+        TextBox output = Field<TextBox>(form, "OutputTextBox");
+        Call(form, "editToolStripMenuItem_DropDownOpening", null, EventArgs.Empty);
+        Assert.False(Field<ToolStripMenuItem>(form, "copyToolStripMenuItem").Enabled);
+
+        Call(form, "PrintOutput", "Host \"127.0.0.1\" listening on TCP port 80.");
+        string text = output.Text;
+        Call(form, "editToolStripMenuItem_DropDownOpening", null, EventArgs.Empty);
+        Assert.True(Field<ToolStripMenuItem>(form, "copyToolStripMenuItem").Enabled);
+
+        Click(form, "copyItem_Click");
+        Assert.Equal(text, Clipboard.GetText());
+        Assert.Equal(text, output.Text);
+
+        Clipboard.Clear();
+        Click(form, "cutItem_Click");
+        Assert.Equal(text, Clipboard.GetText());
+        Assert.Equal("", output.Text);
+
+        Call(form, "PrintOutput", "ZOOPORT");
+        Click(form, "deleteItem_Click");
+        Assert.Equal("", output.Text);
+      }
+      finally
+      {
+        CloseMainForm(form);
+      }
+    }
+
+    [Fact]
     public void ZooServerName_IsNotSavable_WhenItStartsWithTheDefaultOrEqualsTheStoredName()
     {
       UseTemporaryRegistry();
