@@ -151,36 +151,7 @@ namespace ZooDiagnostics.Tests
     }
 
     [Fact]
-    public void ZooConnectivity_SucceedsAgainstAnEchoServer_AndNamesTheHostWhenNothingListens()
-    {
-      MainForm form = ShowMainForm();
-      try
-      {
-        TextBox output = Field<TextBox>(form, "OutputTextBox");
-        Field<ToolStripTextBox>(form, "hostStripTextBox").Text = "127.0.0.1";
-
-        using (Process server = StartZooServer())
-        {
-          Click(form, "zooechoItem_Click");
-          Assert.Equal("ZOOECHO" + Environment.NewLine +
-            "Connectivity test with the Zoo server \"127.0.0.1\" successful." + Environment.NewLine, output.Text);
-          server.Kill();
-          server.WaitForExit();
-        }
-
-        output.Clear();
-        Click(form, "zooechoItem_Click");
-        Assert.StartsWith("ZOOECHO" + Environment.NewLine + "Failed to make the echo call to the Zoo server \"127.0.0.1\": ", output.Text);
-        Assert.True(form.MainMenuStrip.Enabled);
-      }
-      finally
-      {
-        CloseMainForm(form);
-      }
-    }
-
-    [Fact]
-    public void ZooPortCheck_FindsTheListeningServer_AndWritesAnErrorWhenNothingListens()
+    public void ZooTests_SucceedAgainstTheStandIn_AndReportTheFailureWhenNothingListens()
     {
       MainForm form = ShowMainForm();
       try
@@ -191,15 +162,20 @@ namespace ZooDiagnostics.Tests
         using (Process server = StartZooServer())
         {
           Click(form, "zooportItem_Click");
-          Assert.Equal("ZOOPORT" + Environment.NewLine +
-            "Host \"127.0.0.1\" listening on TCP port 80." + Environment.NewLine, output.Text);
+          Click(form, "zooechoItem_Click");
           server.Kill();
           server.WaitForExit();
         }
+        Assert.Equal(string.Join(Environment.NewLine, "ZOOPORT", "Host \"127.0.0.1\" listening on TCP port 80.", "",
+          "ZOOECHO", "Connectivity test with the Zoo server \"127.0.0.1\" successful.", ""), output.Text);
 
         output.Clear();
         Click(form, "zooportItem_Click");
-        Assert.StartsWith("ZOOPORT" + Environment.NewLine + "Error: ", output.Text);
+        Click(form, "zooechoItem_Click");
+        string[] lines = output.Text.Split(new[] { Environment.NewLine }, StringSplitOptions.None);
+        Assert.StartsWith("Error: ", lines[1]);
+        Assert.StartsWith("Failed to make the echo call to the Zoo server \"127.0.0.1\": ", lines[4]);
+        Assert.True(form.MainMenuStrip.Enabled);
       }
       finally
       {
