@@ -4,7 +4,6 @@ using System.Net.Sockets;
 using System.Windows.Forms;
 using Xunit;
 using ZooCommon;
-using ZooDiagnostics;
 using static ZooDiagnostics.Tests.TestHelpers;
 
 namespace ZooDiagnostics.Tests
@@ -113,7 +112,7 @@ namespace ZooDiagnostics.Tests
       try
       {
         TextBox output = Field<TextBox>(form, "OutputTextBox");
-        Assert.True(WaitFor(() => form.MainMenuStrip.Enabled && output.Text.Contains("packets transmitted"), 20), output.Text);
+        Assert.True(WaitFor(() => form.MainMenuStrip.Enabled && output.Text.Contains("rtt "), 20), output.Text);
 
         string[] lines = output.Text.Split(new[] { Environment.NewLine }, StringSplitOptions.None);
         Assert.Equal("PING", lines[0]);

@@ -2,7 +2,6 @@ using System.Threading;
 using Microsoft.Win32;
 using Xunit;
 using ZooCommon;
-using ZooDiagnostics;
 using static ZooDiagnostics.Tests.TestHelpers;
 
 namespace ZooDiagnostics.Tests

@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
-using ZooDiagnostics;
 
 // The tests share one registry folder, the static ZooClientSettings and one display.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
