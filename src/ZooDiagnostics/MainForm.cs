@@ -311,18 +311,32 @@ namespace ZooDiagnostics
       // Without EnableRaisingEvents, Exited is never raised and the controls would stay disabled.
       m_process.EnableRaisingEvents = true;
       m_process.OutputDataReceived += new DataReceivedEventHandler(this.OnOutputDataReceived);
+      m_process.ErrorDataReceived += new DataReceivedEventHandler(this.OnOutputDataReceived);
       m_process.Exited += new EventHandler(this.OnProcessExited);
 
       m_wait_cursor.Wait();
-      // BeginOutputReadLine must follow Start, and it needs RedirectStandardOutput with
-      // UseShellExecute off.
-      m_process.Start();
+      // BeginOutputReadLine and BeginErrorReadLine must follow Start, and they need the redirects
+      // with UseShellExecute off.
+      try
+      {
+        m_process.Start();
+      }
+      catch (System.ComponentModel.Win32Exception e)
+      {
+        // The tool could not be started, so no Exited event will restore the controls.
+        m_process = null;
+        PrintOutput(string.Format("Error: {0}", e.Message));
+        m_wait_cursor.Default();
+        EnableFormControls(true);
+        return;
+      }
       m_process.BeginOutputReadLine();
+      m_process.BeginErrorReadLine();
     }
 
     /// <summary>
-    /// Output lines arrive on a worker thread, so they are appended through Invoke. Empty lines are
-    /// skipped and each line is trimmed.
+    /// Output and error lines arrive on worker threads, so they are appended through Invoke. Empty
+    /// lines are skipped and each line is trimmed.
     /// </summary>
     private void OnOutputDataReceived(object sender, DataReceivedEventArgs e)
     {
@@ -606,8 +620,10 @@ namespace ZooDiagnostics
       {
         // Select(0, TextLength) rather than SelectAll: under Mono SelectAll selects nothing while
         // the caret stands at the end of the text, where every test leaves it.
+        // The box is read-only, so the text is copied and then cleared rather than cut.
         OutputTextBox.Select(0, OutputTextBox.TextLength);
-        OutputTextBox.Cut();
+        OutputTextBox.Copy();
+        OutputTextBox.Clear();
         OutputTextBox.Select(0, 0);
       }
     }

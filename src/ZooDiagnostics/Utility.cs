@@ -84,17 +84,16 @@ namespace ZooDiagnostics
 
       String echoResult = String.Empty;
 
+      ClientChannel channel = null;
       try
       {
-        ClientChannel channel = new ClientChannel();
+        channel = new ClientChannel();
 
         // Create a client channel.
         channel.Create(host);
 
         // Test the connectivity with a simple service call.
         String echo = channel.Echo(host);
-
-        channel.Dispose();
 
         // A null or empty reply counts as a failed test, even though the call raised no exception.
         if (!String.IsNullOrEmpty(echo))
@@ -109,6 +108,14 @@ namespace ZooDiagnostics
       catch (ClientChannelException cce)
       {
         echoResult = cce.Message;
+      }
+      finally
+      {
+        // The channel is closed on failure too.
+        if (channel != null)
+        {
+          channel.Dispose();
+        }
       }
 
       return echoResult;

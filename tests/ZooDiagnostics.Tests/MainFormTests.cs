@@ -106,8 +106,9 @@ namespace ZooDiagnostics.Tests
     }
 
     [Fact]
-    public void Ping_WritesHeadingAndReplies_ThenEnablesTheControls()
+    public void Ping_WritesHeadingRepliesAndErrors_ThenEnablesTheControls()
     {
+      string path = Environment.GetEnvironmentVariable("PATH");
       MainForm form = StartPing();
       try
       {
@@ -119,9 +120,23 @@ namespace ZooDiagnostics.Tests
         Assert.Equal(4, Array.FindAll(lines, line => line.StartsWith("64 bytes from 127.0.0.1")).Length);
         Assert.DoesNotContain(Environment.NewLine + Environment.NewLine, output.Text);
         Assert.True(Field<ToolStrip>(form, "ToolStrip").Enabled);
+
+        // The tool writes a name it cannot resolve to standard error.
+        output.Clear();
+        Field<ToolStripTextBox>(form, "hostStripTextBox").Text = "nohost.invalid";
+        Click(form, "pingItem_Click");
+        Assert.True(WaitFor(() => form.MainMenuStrip.Enabled && output.Text.Contains("nohost.invalid"), 20), output.Text);
+
+        // With no ping.exe to start, the error is written and the controls come back.
+        output.Clear();
+        Environment.SetEnvironmentVariable("PATH", path.Replace(StubsFolder(), "/nonexistent"));
+        Click(form, "pingItem_Click");
+        Assert.StartsWith("PING" + Environment.NewLine + "Error: ", output.Text);
+        Assert.True(form.MainMenuStrip.Enabled && Field<ToolStrip>(form, "ToolStrip").Enabled);
       }
       finally
       {
+        Environment.SetEnvironmentVariable("PATH", path);
         CloseMainForm(form);
       }
     }
