@@ -200,8 +200,7 @@ namespace ZooDiagnostics
           m_process.Kill();
           m_process = null;
 
-          string message = "** TEST CANCELLED **" + Environment.NewLine;
-          OutputTextBox.Text += message;
+          OutputTextBox.Text += "** TEST CANCELLED **" + Environment.NewLine;
           OutputTextBox.SelectionStart = OutputTextBox.Text.Length;
           OutputTextBox.ScrollToCaret();
         }
@@ -254,8 +253,7 @@ namespace ZooDiagnostics
       if (! string.IsNullOrEmpty(OutputTextBox.Text))
         OutputTextBox.Text += Environment.NewLine;
 
-      string text = output + Environment.NewLine;
-      OutputTextBox.Text += text;
+      OutputTextBox.Text += output + Environment.NewLine;
       // Moving the caret to the end and scrolling keeps the newest output in view.
       OutputTextBox.SelectionStart = OutputTextBox.Text.Length;
       OutputTextBox.ScrollToCaret();
@@ -263,8 +261,7 @@ namespace ZooDiagnostics
 
     private void PrintOutput(string output)
     {
-      string text = output + Environment.NewLine;
-      OutputTextBox.Text += text;
+      OutputTextBox.Text += output + Environment.NewLine;
       OutputTextBox.SelectionStart = OutputTextBox.Text.Length;
       OutputTextBox.ScrollToCaret();
     }
