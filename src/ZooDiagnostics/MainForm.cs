@@ -1028,9 +1028,7 @@ namespace ZooDiagnostics
       // 
       this.pingToolStripMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("pingToolStripMenuItem.Image")));
       this.pingToolStripMenuItem.Name = "pingToolStripMenuItem";
-      this.pingToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((((System.Windows.Forms.Keys.LButton | System.Windows.Forms.Keys.ShiftKey) 
-            | System.Windows.Forms.Keys.Space) 
-            | System.Windows.Forms.Keys.Control)));
+      this.pingToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.D1 | System.Windows.Forms.Keys.Control)));
       this.pingToolStripMenuItem.Size = new System.Drawing.Size(205, 22);
       this.pingToolStripMenuItem.Text = "Ping";
       this.pingToolStripMenuItem.Click += new System.EventHandler(this.pingItem_Click);
@@ -1039,9 +1037,7 @@ namespace ZooDiagnostics
       // 
       this.nslookupToolStripMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("nslookupToolStripMenuItem.Image")));
       this.nslookupToolStripMenuItem.Name = "nslookupToolStripMenuItem";
-      this.nslookupToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((((System.Windows.Forms.Keys.RButton | System.Windows.Forms.Keys.ShiftKey) 
-            | System.Windows.Forms.Keys.Space) 
-            | System.Windows.Forms.Keys.Control)));
+      this.nslookupToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.D2 | System.Windows.Forms.Keys.Control)));
       this.nslookupToolStripMenuItem.Size = new System.Drawing.Size(205, 22);
       this.nslookupToolStripMenuItem.Text = "DNS Lookup";
       this.nslookupToolStripMenuItem.Click += new System.EventHandler(this.nslookupItem_Click);
@@ -1050,7 +1046,7 @@ namespace ZooDiagnostics
       // 
       this.tracertToolStripMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("tracertToolStripMenuItem.Image")));
       this.tracertToolStripMenuItem.Name = "tracertToolStripMenuItem";
-      this.tracertToolStripMenuItem.ShortcutKeys = System.Windows.Forms.Keys.LButton | System.Windows.Forms.Keys.RButton | System.Windows.Forms.Keys.ShiftKey | System.Windows.Forms.Keys.Space | System.Windows.Forms.Keys.Control;
+      this.tracertToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.D3 | System.Windows.Forms.Keys.Control)));
       this.tracertToolStripMenuItem.Size = new System.Drawing.Size(205, 22);
       this.tracertToolStripMenuItem.Text = "Trace Route";
       this.tracertToolStripMenuItem.Click += new System.EventHandler(this.tracertItem_Click);
@@ -1059,9 +1055,7 @@ namespace ZooDiagnostics
       // 
       this.zooportToolStripMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("zooportToolStripMenuItem.Image")));
       this.zooportToolStripMenuItem.Name = "zooportToolStripMenuItem";
-      this.zooportToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((((System.Windows.Forms.Keys.MButton | System.Windows.Forms.Keys.ShiftKey) 
-            | System.Windows.Forms.Keys.Space) 
-            | System.Windows.Forms.Keys.Control)));
+      this.zooportToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.D4 | System.Windows.Forms.Keys.Control)));
       this.zooportToolStripMenuItem.Size = new System.Drawing.Size(205, 22);
       this.zooportToolStripMenuItem.Text = "Zoo Port Check";
       this.zooportToolStripMenuItem.Click += new System.EventHandler(this.zooportItem_Click);
@@ -1070,7 +1064,7 @@ namespace ZooDiagnostics
       // 
       this.zooechoToolStripMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("zooechoToolStripMenuItem.Image")));
       this.zooechoToolStripMenuItem.Name = "zooechoToolStripMenuItem";
-      this.zooechoToolStripMenuItem.ShortcutKeys = System.Windows.Forms.Keys.LButton | System.Windows.Forms.Keys.MButton | System.Windows.Forms.Keys.ShiftKey | System.Windows.Forms.Keys.Space | System.Windows.Forms.Keys.Control;
+      this.zooechoToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.D5 | System.Windows.Forms.Keys.Control)));
       this.zooechoToolStripMenuItem.Size = new System.Drawing.Size(205, 22);
       this.zooechoToolStripMenuItem.Text = "Zoo Connectivity";
       this.zooechoToolStripMenuItem.Click += new System.EventHandler(this.zooechoItem_Click);
